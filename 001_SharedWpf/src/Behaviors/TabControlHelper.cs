@@ -105,7 +105,7 @@ public static class TabControlHelper {
 		}
 
 		// 現在のSelectedTabがnullまたは非表示ならフォールバック
-		if (tabControl.SelectedItem is not TabItem selected || selected.Visibility != Visibility.Visible) {
+		if (tabControl.ItemContainerGenerator.ContainerFromItem(tabControl.SelectedItem) is not TabItem selected || selected.Visibility != Visibility.Visible) {
 			SelectFirstVisible(tabControl);
 		}
 	}
@@ -115,9 +115,7 @@ public static class TabControlHelper {
 			// Items whose containers have not been generated yet are skipped.
 			if (tabControl.ItemContainerGenerator.ContainerFromItem(item) is TabItem tabItem
 				&& tabItem.Visibility == Visibility.Visible) {
-				// The container is assigned as SelectedItem, which is only the same as the item
-				// when tabs are declared directly as TabItem.
-				tabControl.SelectedItem = tabItem;
+				tabControl.SelectedItem = item;
 				return;
 			}
 		}

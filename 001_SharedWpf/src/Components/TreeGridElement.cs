@@ -1,0 +1,8 @@
+namespace Shared.Wpf.Components;
+
+/// <summary>
+/// Wraps an item shown as a grid row.
+/// </summary>
+public class TreeGridElement(object dataItem) {
+	public object DataItem { get; } = dataItem;
+}
