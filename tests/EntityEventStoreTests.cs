@@ -1,0 +1,21 @@
+using Data.Entities.Models;
+using Shared.Data.Entities;
+using Shared.Events;
+using Xunit;
+
+namespace Tests;
+
+public class EntityEventStoreTests {
+	[Fact]
+	public void Publish_CallsTheHandlersOfThePublishedEventTypeOnly() {
+		EntityEventStore store = new();
+		int calls = 0;
+		store.RegisterHandler<EntityChangedEvent<Location>>(evt => calls++);
+
+		store.Publish(new EntityChangedEvent<EggProducer>());
+		Assert.Equal(0, calls);
+
+		store.Publish(new EntityChangedEvent<Location>());
+		Assert.Equal(1, calls);
+	}
+}
