@@ -10,11 +10,17 @@ public class EntityEventStoreTests {
 	public void Publish_CallsTheHandlersOfThePublishedEventTypeOnly() {
 		EntityEventStore store = new();
 		int calls = 0;
-		store.RegisterHandler<EntityChangedEvent<Location>>(evt => calls++);
+		Action<EntityChangedEvent<Location>> handler = evt => calls++;
+		store.RegisterHandler(handler);
 
 		store.Publish(new EntityChangedEvent<EggProducer>());
 		Assert.Equal(0, calls);
 
+		store.Publish(new EntityChangedEvent<Location>());
+		Assert.Equal(1, calls);
+
+		// A dialog removes its handler when it closes; it is then called no more.
+		store.UnregisterHandler(handler);
 		store.Publish(new EntityChangedEvent<Location>());
 		Assert.Equal(1, calls);
 	}

@@ -77,10 +77,13 @@ namespace Shared.Client.Wpf.TerminalDialogs
 
             // Any location change reloads systems and producer types, but not the items; the list
             // only updates on the next filter change, Refresh or Search.
-            _entityEventStore.RegisterHandler<EntityChangedEvent<Location>>(evt =>
+            // The handler is removed when the dialog closes, so a closed dialog is not kept or reloaded.
+            Action<EntityChangedEvent<Location>> locationChangedHandler = evt =>
             {
-                RefreshDataAsync();
-            });
+                ShowReloadFailure(RefreshDataAsync());
+            };
+            _entityEventStore.RegisterHandler(locationChangedHandler);
+            Closed += (sender, e) => _entityEventStore.UnregisterHandler(locationChangedHandler);
 
             // A non-null list, even an empty one, limits the search to those locations and hides
             // the producer type filter; null means no location limit.
@@ -192,13 +195,29 @@ namespace Shared.Client.Wpf.TerminalDialogs
             });
         }
 
+        /// <summary>
+        /// Awaits a reload that an event or a filter change starts, so a failure is shown to the user
+        /// rather than lost; the lists keep what they held.
+        /// </summary>
+        private async void ShowReloadFailure(Task reload)
+        {
+            try
+            {
+                await reload;
+            }
+            catch (Exception ex)
+            {
+                _messageDialogManager.Show($"Erro ao atualizar: {ex.Message}", "Erro interno", MessageDialogButton.Ok, MessageDialogIcon.Error);
+            }
+        }
+
         partial void OnSelectedEggProductionSystemChanged(EggProductionSystem oldValue, EggProductionSystem newValue)
         {
             // Until initialization finishes, restoring the preselected system would start a second
             // item load alongside the one InitializeAsync runs itself.
             if (!_isInitialized) return;
 
-            RefreshItemsAsync();
+            ShowReloadFailure(RefreshItemsAsync());
         }
 
         partial void OnSelectedEggProducerTypeOptionChanged(Option<EggProducerType> oldValue, Option<EggProducerType> newValue)
@@ -207,7 +226,7 @@ namespace Shared.Client.Wpf.TerminalDialogs
             // load; InitializeAsync loads items once after both filters are set.
             if (!_isInitialized) return;
 
-            RefreshItemsAsync();
+            ShowReloadFailure(RefreshItemsAsync());
         }
 
         [RelayCommand]

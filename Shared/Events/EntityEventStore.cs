@@ -24,6 +24,17 @@ namespace Shared.Events
             }
         }
 
+        public void UnregisterHandler<TEvent>(Action<TEvent> handler)
+        {
+            lock (_handlers)
+            {
+                if (_handlers.TryGetValue(typeof(TEvent), out var handlers))
+                {
+                    handlers.Remove(handler);
+                }
+            }
+        }
+
         public void Publish<TEvent>(TEvent evt)
         {
             Delegate[] handlers;

@@ -58,6 +58,7 @@ public static class KeyboardSupport {
 		} else {
 			// スクリーンキーボードを無効化
 			textBox.PreviewMouseDown -= TextBox_MouseDown;
+			textBox.ClearValue(TextBox.IsReadOnlyProperty);
 		}
 	}
 

@@ -15,6 +15,10 @@ public static class TabControlHelper {
 			typeof(TabControlHelper),
 			new PropertyMetadata(false, OnEnableChanged));
 
+	// Holds the StatusChanged handler that HookGenerator added, so Unloaded can remove that same handler.
+	private static readonly DependencyProperty GeneratorHandlerProperty =
+		DependencyProperty.RegisterAttached("GeneratorHandler", typeof(EventHandler), typeof(TabControlHelper));
+
 	public static bool GetAutoSelectFirstVisible(DependencyObject obj) =>
 		(bool)obj.GetValue(AutoSelectFirstVisibleProperty);
 
@@ -37,10 +41,6 @@ public static class TabControlHelper {
 		}
 	}
 
-	/// <summary>
-	/// Each load adds another StatusChanged lambda; HookContainers tolerates the repeats because it
-	/// removes before it adds.
-	/// </summary>
 	private static void TabControl_Loaded(object sender, RoutedEventArgs e) {
 		var tabControl = (TabControl)sender;
 
@@ -55,7 +55,7 @@ public static class TabControlHelper {
 		var tabControl = (TabControl)sender;
 
 		// 監視を解除
-		tabControl.ItemContainerGenerator.StatusChanged -= (s, ev) => HookContainers(tabControl);
+		tabControl.ItemContainerGenerator.StatusChanged -= (EventHandler?)tabControl.GetValue(GeneratorHandlerProperty);
 		UnhookContainers(tabControl);
 	}
 
@@ -63,11 +63,13 @@ public static class TabControlHelper {
 	/// タブ生成完了を監視
 	/// </summary>
 	private static void HookGenerator(TabControl tabControl) {
-		tabControl.ItemContainerGenerator.StatusChanged += (s, ev) => {
+		EventHandler handler = (s, ev) => {
 			if (tabControl.ItemContainerGenerator.Status == GeneratorStatus.ContainersGenerated) {
 				HookContainers(tabControl);
 			}
 		};
+		tabControl.SetValue(GeneratorHandlerProperty, handler);
+		tabControl.ItemContainerGenerator.StatusChanged += handler;
 	}
 
 	/// <summary>

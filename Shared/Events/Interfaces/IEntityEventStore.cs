@@ -6,6 +6,8 @@ namespace Shared.Events.Interfaces
     {
         void RegisterHandler<TEvent>(Action<TEvent> handler);
 
+        void UnregisterHandler<TEvent>(Action<TEvent> handler);
+
         void Publish<TEvent>(TEvent evt);
     }
 }
