@@ -62,7 +62,7 @@ namespace Shared.Client.Wpf.TerminalDialogs
 
         private List<Guid> _locationIds = null;
 
-        public EggProducerSearchDialog(Guid? eggProductionSystemId, EggProducerTypeCode? eggProducerTypeCode, List<Guid> locationIds = null) : base()
+        public EggProducerSearchDialog(Guid? eggProductionSystemId, EggProducerTypeCode? eggProducerTypeCode, List<Guid> locationIds = null)
         {
             DataContext = this;
 
@@ -133,7 +133,7 @@ namespace Shared.Client.Wpf.TerminalDialogs
         protected async Task RefreshDataAsync()
         {
             RefreshEggProducerTypes();
-            await Task.WhenAll(RefreshEggProductionSystemsAsync());
+            await RefreshEggProductionSystemsAsync();
         }
 
         protected async Task RefreshEggProductionSystemsAsync()
@@ -168,9 +168,9 @@ namespace Shared.Client.Wpf.TerminalDialogs
 
                 EggProducerTypeOptions.Clear();
                 EggProducerTypeOptions.Add(new Option<EggProducerType>(null, "[Todos]"));
-                foreach (var option in eggProducerTypes)
+                foreach (var eggProducerType in eggProducerTypes)
                 {
-                    EggProducerTypeOptions.Add(new Option<EggProducerType>(option, option.Name));
+                    EggProducerTypeOptions.Add(new Option<EggProducerType>(eggProducerType, eggProducerType.Name));
                 }
                 
                 SelectedEggProducerTypeOption = selectedEggProducerTypeCode == null ? EggProducerTypeOptions.FirstOrDefault(o => o.Item == null) : EggProducerTypeOptions.FirstOrDefault(o => o.Item?.Code == selectedEggProducerTypeCode);
