@@ -54,15 +54,15 @@ public static class KeyboardSupport {
 			textBox.IsReadOnly = true;
 			// The preview event is used so the tap is caught before the TextBox handles the mouse
 			// down itself.
-			textBox.PreviewMouseDown += TextBox_MouseDown;
+			textBox.PreviewMouseDown += TextBox_PreviewMouseDown;
 		} else {
 			// スクリーンキーボードを無効化
-			textBox.PreviewMouseDown -= TextBox_MouseDown;
+			textBox.PreviewMouseDown -= TextBox_PreviewMouseDown;
 			textBox.ClearValue(TextBox.IsReadOnlyProperty);
 		}
 	}
 
-	private static void TextBox_MouseDown(object sender, MouseButtonEventArgs e) {
+	private static void TextBox_PreviewMouseDown(object sender, MouseButtonEventArgs e) {
 		if (sender is not TextBox textBox) {
 			return;
 		}
