@@ -5,12 +5,10 @@ namespace Shared.Wpf.Enums;
 /// <summary>
 /// Each member holds the glyph text for the icon font in its Icon attribute; a member without one
 /// resolves to an empty string.
+/// The strings are private-use code points, so they only show correctly when the matching icon
+/// font is applied.
 /// </summary>
 public enum FontAwesomeIcon {
-    /// <summary>
-    /// The strings are private-use code points, so they only show correctly when the matching icon
-    /// font is applied.
-    /// </summary>
     [Icon("\ue667")]
     ArrowDownFromBracket,
 
@@ -230,9 +228,6 @@ public enum FontAwesomeIcon {
     [Icon("\uf00d")]
     Xmark,
 
-    /// <summary>
-    /// Adding a member without an Icon attribute still compiles, but it renders nothing.
-    /// </summary>
     [Icon("\ue59b")]
     XmarkLarge,
 }
